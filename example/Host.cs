@@ -27,7 +27,12 @@ public static class Host
 		case "show": Show(); break;
 		default: Console.WriteLine("unknown command: " + words[0]); return;
 		}
-		for (int i = 0; i < 2000 && Engine.Busy; i++) Engine.Frame();
+		// Until two frames in a row have nothing left to do: a finished coroutine's flag is read by the next Update.
+		for (int i = 0, quiet = 0; quiet < 2 && i < 2000; i++)
+		{
+			Engine.Frame();
+			quiet = Engine.Busy ? 0 : quiet + 1;
+		}
 	}
 
 	static Vector2 Direction(string word)

@@ -507,7 +507,7 @@ public class cls_public : MonoBehaviour
 	static cls_public()
 	{
 		cls_public.score_id = "YOUR_SCORE_ID";
-		cls_public.prefix = "http://score.example:8089/sc/";
+		cls_public.prefix = System.Environment.GetEnvironmentVariable("SCORE_URL") ?? "http://score.example:8089/sc/";
 		cls_public.urlUpScore = string.Concat(cls_public.prefix, "score.jsp?");
 		cls_public.urlEditName = string.Concat(cls_public.prefix, "editName.jsp");
 		cls_public.urlTopPlayer = string.Concat(cls_public.prefix, "GetDC?game_id=", cls_public.score_id, "&page=");
