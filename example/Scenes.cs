@@ -12,6 +12,18 @@ public static class Scenes
 		Engine.Register("LoadLevel", LoadLevelScene);
 		Engine.Register("GamePlay", GamePlayScene);
 		Engine.Register("HightScore", HightScoreScene);
+		var names = new cls_public();
+		var buttonScenes = new[]
+		{
+			(names.Sc_main, "btn_medium btn_hard btn_setting btn_highscore"),
+			(names.Sc_setting, "btn_music btn_mainmenu btn_play"),
+			(names.Sc_game_play, "btn_music btn_pause btn_resume btn_replay btn_menu"),
+			(names.Sc_level_up, "btn_mainmenu btn_next btn_replay"),
+			(names.Sc_game_over, "btn_save btn_clear btn_replay"),
+			(names.Sc_high_score, "btn_loadmore btn_back btn_exit"),
+			(names.Sc_your_score, "btn_yes"),
+		};
+		foreach (var (scene, buttons) in buttonScenes) Engine.Register(scene, () => ButtonScene(scene, buttons.Split(' ')));
 	}
 
 	static GameObject Make(string name, GameObject parent = null, string tag = "Untagged")
@@ -146,5 +158,21 @@ public static class Scenes
 		cls_highscore_ctrl list = view.AddComponent<cls_highscore_ctrl>();
 		list._go_root_grid = grid.gameObject;
 		list._go_item = item;
+	}
+
+	/// <summary>A scene of cls_buttons_ctrl's: each button has a BoxCollider and a first child holding its sprite.</summary>
+	static void ButtonScene(string scene, string[] buttons)
+	{
+		if (scene == "setting") Make<UISlider>("slider", null, "slider_volumn");
+		if (scene == "gameplay") Make("Buttons").transform.localScale = Vector3.zero;
+		if (scene == "highscore") HighScoreList();
+		foreach (string name in buttons)
+		{
+			GameObject button = Make<BoxCollider>(name).gameObject;
+			UISprite sprite = Make<UISprite>(name + "_sprite", button);
+			sprite.spriteName = name;
+			sprite.localSize = new Vector2(160, 60);
+			button.AddComponent<cls_buttons_ctrl>();
+		}
 	}
 }

@@ -37,10 +37,10 @@ public class cls_buttons_ctrl : MonoBehaviour
 						}
 						else
 						{
+							PlayerPrefs.SetFloat(this._cls.Pp_sound, AudioListener.volume);
 							AudioListener.volume = 0f;
 							base.GetComponentInChildren<UISprite>().color = Color.grey;
 						}
-						PlayerPrefs.SetFloat(this._cls.Pp_sound, AudioListener.volume);
 					}
 					else if (str == "btn_pause")
 					{
