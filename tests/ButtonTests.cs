@@ -115,8 +115,7 @@ public class ButtonTests
 	[Fact]
 	public void Highscore_lists_players_loads_more_and_goes_back_to_the_stored_scene()
 	{
-		ScoreServer server = Scores.Fresh();
-		for (int i = 1; i <= 31; i++) server.Entries.Add(new ScoreServer.Entry(i, "p" + i, i, "", ""));
+		Scores.Fresh(31);
 		Play.Fresh();
 		PlayerPrefs.SetString("_last_scene", "setting");
 		Play.Run("load highscore");

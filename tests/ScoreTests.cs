@@ -23,11 +23,13 @@ static class Scores
 		Environment.SetEnvironmentVariable("SCORE_URL", "http://127.0.0.1:" + port + "/sc/");
 	}
 
-	/// <summary>A server with no entries.</summary>
-	public static ScoreServer Fresh()
+	/// <summary>A server holding players p1..pN, scoring 1..N.</summary>
+	public static ScoreServer Fresh(int players = 0)
 	{
 		Server.Stop();
-		return Server = new ScoreServer(port);
+		Server = new ScoreServer(port);
+		for (int i = 1; i <= players; i++) Server.Entries.Add(new ScoreServer.Entry(i, "p" + i, i, "", ""));
+		return Server;
 	}
 
 	public static string[] Item(int rank)
@@ -54,8 +56,7 @@ public class ScoreTests
 	[Fact]
 	public void High_scores_list_the_best_first_and_load_more_stops_at_the_last_page()
 	{
-		ScoreServer server = Scores.Fresh();
-		for (int i = 1; i <= 31; i++) server.Entries.Add(new ScoreServer.Entry(i, "p" + i, i, "", ""));
+		Scores.Fresh(31);
 		Play.Fresh();
 		PlayerPrefs.SetFloat("scaleX", 1.5f);
 		PlayerPrefs.SetFloat("scaleY", 2f);
