@@ -96,7 +96,7 @@ namespace UnityEngine
 	/// <summary>The renderer's stand-in: prints what is drawn when it changes.</summary>
 	public static class GUI
 	{
-		static string last;
+		internal static string last;
 
 		public static void DrawTexture(Rect position, Texture image)
 		{
