@@ -117,7 +117,7 @@ public static class Host
 		if (toggle) parts.Add("toggle " + toggle.value);
 		UISlider slider = at.GetComponent<UISlider>();
 		if (slider) parts.Add("slider " + slider.value);
-		if (at.GetComponent<UIPanel>()) parts.Add("at " + at.position);
+		if (at.GetComponent<UIPanel>() || at.parent is null && at.position != Vector3.zero) parts.Add("at " + at.position);
 		TweenPosition tween = at.GetComponent<TweenPosition>();
 		if (tween) parts.Add("pointing " + tween.from + " -> " + tween.to);
 		if (at.localScale != Vector3.one) parts.Add("scale " + at.localScale);
