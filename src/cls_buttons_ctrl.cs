@@ -111,6 +111,7 @@ public class cls_buttons_ctrl : MonoBehaviour
 					}
 					else if (str2 == "btn_highscore")
 					{
+						PlayerPrefs.SetString(this._cls.Pp_last_scene, Application.loadedLevelName);
 						Application.LoadLevel(this._cls.Sc_high_score);
 					}
 				}

@@ -117,14 +117,13 @@ public class ButtonTests
 	{
 		Scores.Fresh(31);
 		Play.Fresh();
-		PlayerPrefs.SetString("_last_scene", "setting");
-		Play.Run("load highscore");
+		Play.Run("load main", "click btn_highscore");
 		Transform grid = GameObject.Find("Grid").transform;
 		Assert.Equal(30, grid.childCount);
 		Play.Run("click btn_loadmore");
 		Assert.Equal(new[] { "p1", "1", "31" }, Scores.Item(31));
 		Play.Run("click btn_back");
-		Assert.Equal("setting", Play.Scene);
+		Assert.Equal("main", Play.Scene);
 		Play.Run("load highscore", "click btn_exit");
 		Assert.Equal("main", Play.Scene);
 	}
