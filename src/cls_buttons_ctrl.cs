@@ -48,11 +48,11 @@ public class cls_buttons_ctrl : MonoBehaviour
 					}
 					else if (str == "btn_resume")
 					{
-						Application.LoadLevel(Application.loadedLevel);
+						GameObject.Find("Buttons").transform.localScale = Vector3.zero;
 					}
 					else if (str == "btn_replay")
 					{
-						GameObject.Find("Buttons").transform.localScale = Vector3.zero;
+						Application.LoadLevel(Application.loadedLevel);
 					}
 					else if (str == "btn_menu")
 					{

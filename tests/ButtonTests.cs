@@ -52,7 +52,7 @@ public class ButtonTests
 	}
 
 	[Fact]
-	public void Gameplay_music_gives_back_the_volume_it_had_and_pause_shows_the_menu()
+	public void Gameplay_music_gives_back_the_volume_it_had_resume_keeps_the_level_and_replay_reloads_it()
 	{
 		Load("gameplay");
 		AudioListener.volume = 0.7f;
@@ -61,12 +61,13 @@ public class ButtonTests
 		Assert.Equal((0f, Color.grey), (AudioListener.volume, sprite.color));
 		Play.Run("click btn_music");
 		Assert.Equal((0.7f, Color.white), (AudioListener.volume, sprite.color));
-		Play.Run("click btn_pause");
+		Play.Run("click btn_music", "click btn_pause");
 		Assert.Equal(Vector3.one, GameObject.Find("Buttons").transform.localScale);
-		Play.Run("click btn_replay");
-		Assert.Equal(Vector3.zero, GameObject.Find("Buttons").transform.localScale);
-		Play.Run("click btn_pause", "click btn_resume");
+		Play.Run("click btn_resume");
+		Assert.Equal((Vector3.zero, Color.grey), (GameObject.Find("Buttons").transform.localScale, Play.Get<UISprite>("btn_music_sprite").color));
+		Play.Run("click btn_pause", "click btn_replay");
 		Assert.Equal(("gameplay", Vector3.zero), (Play.Scene, GameObject.Find("Buttons").transform.localScale));
+		Assert.Equal(Color.white, Play.Get<UISprite>("btn_music_sprite").color);
 		Play.Run("click btn_menu");
 		Assert.Equal("main", Play.Scene);
 	}
