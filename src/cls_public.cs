@@ -835,6 +835,6 @@ public class cls_public : MonoBehaviour
 				return 290100;
 			}
 		}
-		return _score * 5000;
+		return _score * 7500;
 	}
 }

@@ -133,7 +133,7 @@ public class ButtonTests
 	public void Public_tables_give_their_value_inside_and_their_formula_or_zero_outside_and_the_device_has_no_account()
 	{
 		var tables = new cls_public();
-		Assert.Equal((3000, 65500, 290100, 41 * 5000, 0), (tables._target(1), tables._target(15), tables._target(40), tables._target(41), tables._target(0)));
+		Assert.Equal((3000, 65500, 290100, 41 * 7500, 0), (tables._target(1), tables._target(15), tables._target(40), tables._target(41), tables._target(0)));
 		Assert.Equal((1000, 34000, 16 * 2400), (tables._hard(1), tables._hard(15), tables._hard(16)));
 		Assert.Equal((2000, 900, 0), (tables._bonus(0), tables._bonus(10), tables._bonus(11)));
 		Assert.Equal(("", ""), (cls_public.getName(), constant.name));
