@@ -443,18 +443,18 @@ public class GamePlay : MonoBehaviour {
 
     void PlayAudio(int type)
     {
+        AudioSource source = GetComponent<AudioSource>();
+        if (source == null) source = gameObject.AddComponent<AudioSource>();
         if (type == 1)
         {
-            // A new AudioSource is added on every call, so sources pile up on this object during
-            // long play.
-            gameObject.AddComponent<AudioSource>().PlayOneShot(_clip);
+            source.PlayOneShot(_clip);
         }
         else if (type == 2)
         {
-            gameObject.AddComponent<AudioSource>().PlayOneShot(winSound);
+            source.PlayOneShot(winSound);
 		}
 		else if (type == 3){
-            gameObject.AddComponent<AudioSource>().PlayOneShot(loseSound);
+            source.PlayOneShot(loseSound);
 		}
     }
 
