@@ -678,12 +678,11 @@ public class GamePlay : MonoBehaviour {
 		int _score = 0;
 		_score = PlayerPrefs.GetInt ("player_level");
 		
-		// The score sent is the highest level reached, not the current level. The values are added
-		// to the query without URL escaping.
+		// The score sent is the highest level reached, not the current level.
 		string _url = cls_public.urlUpScore + "partner_id=1&game_id=" + cls_public.score_id + "&score="
 			
-			+ _score + "&name=" + _str_name
-				+ "&mark=" + SystemInfo.deviceUniqueIdentifier + "&email=" + email;
+			+ _score + "&name=" + WWW.EscapeURL(_str_name)
+				+ "&mark=" + SystemInfo.deviceUniqueIdentifier + "&email=" + WWW.EscapeURL(email);
 		
 		StartCoroutine(PostHightScore (_url));
 	}

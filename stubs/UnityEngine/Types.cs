@@ -162,6 +162,8 @@ namespace UnityEngine
 		static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(20) };
 		public readonly string text = "", error;
 
+		public static string EscapeURL(string s) { return s == null ? null : Uri.EscapeDataString(s); }
+
 		public WWW(string url)
 		{
 			try
